@@ -74,18 +74,25 @@ public class HeroListContent : MonoBehaviour
     public RectTransform buttonLVUPRTF;
 
     /// <summary>
-    /// The x10 and x100 buttons belong to the hero row (content 0) in LVUPButtonType 1: shown, with
-    /// the main button shorter (76) and higher. Otherwise they are hidden and the main button fills
-    /// 100 at y -29.
+    /// The x10 and x100 buttons belong to the hero row (content 0) in LVUPButtonType 1, where the
+    /// main button is shorter (76) and higher and ListHeroContentMane.lvUpButtonUpd2 shows them by
+    /// level. Otherwise they are hidden and the main button fills 100 at y -29.
     /// </summary>
     public void SetButtonPos(int contentID)
     {
         Vector3 localPosition = buttonLVUPRTF.localPosition;
-        bool bulk = contentID == 0 && DataVIroIranai.Inst.LVUPButtonType == 1;
-        buttonLVUP10.targetGraphic.gameObject.SetActive(bulk);
-        buttonLVUP100.targetGraphic.gameObject.SetActive(bulk);
-        localPosition.y = bulk ? -6f : -29f;
-        TransformExtension.SetH(buttonLVUPRTF, bulk ? 76f : 100f);
+        if (contentID == 0 && DataVIroIranai.Inst.LVUPButtonType == 1)
+        {
+            localPosition.y = -6f;
+            TransformExtension.SetH(buttonLVUPRTF, 76f);
+        }
+        else
+        {
+            buttonLVUP10.targetGraphic.gameObject.SetActive(false);
+            buttonLVUP100.targetGraphic.gameObject.SetActive(false);
+            localPosition.y = -29f;
+            TransformExtension.SetH(buttonLVUPRTF, 100f);
+        }
         buttonLVUPRTF.localPosition = localPosition;
     }
 }

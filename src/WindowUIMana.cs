@@ -10,6 +10,11 @@ public class WindowUIMana : MonoBehaviour
     public GameObject zitouHuinOptionWindow;
     /// <summary>The gold boxes on the field, [0] level 1 and [1] level 2.</summary>
     public GameObject[] goldTakarabako;
+    public SelectOneWindow_HousyuKakutokuWindow selectOneWindow_HousyuKakutokuWindow;
+
+    void Awake() {
+        selectOneWindow_HousyuKakutokuWindow.awakeInit();
+    }
 
     /// <summary>
     /// The box's item was chosen: its box leaves the field.

@@ -189,7 +189,12 @@ namespace UnityEngine
 
         public T AddComponent<T>() where T : Component
         {
-            var c = (T)Activator.CreateInstance(typeof(T), true);
+            return (T)AddComponent(typeof(T));
+        }
+
+        public Component AddComponent(Type type)
+        {
+            var c = (Component)Activator.CreateInstance(type, true);
             c.gameObject = this;
             components.Add(c);
             if (activeInHierarchy && c is MonoBehaviour mb)
