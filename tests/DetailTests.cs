@@ -63,6 +63,8 @@ public class DetailTests
         Scene s = Scene.Build();
         s.soldierDetailWindow.Open(25);
         Assert.Equal(3, OpenSlots(s));
+        Transform w = s.soldierDetailWindow.transform;
+        Assert.Equal(160f, w.GetChild(w.childCount - 1).localPosition.x);
         s.soldierDetailWindow.Open(0);
         Assert.Equal(1, OpenSlots(s));
         Assert.Equal(1 + 3, OpenSlots(s, true));
