@@ -1,3 +1,4 @@
+using System.Linq;
 using UnityEngine;
 using Xunit;
 
@@ -42,7 +43,7 @@ public class PopupTests
         CommonPopWindow c = s.overloadWindowMana.ComMesageButton1("C", "c", "OK", null);
         Assert.Same(b, c);
         Transform root = a.transform.parent;
-        Assert.Equal(2, System.Linq.Enumerable.Range(0, root.childCount).Count(i => root.GetChild(i).GetComponent<CommonPopWindow>() != null));
+        Assert.Equal(2, Enumerable.Range(0, root.childCount).Count(i => root.GetChild(i).GetComponent<CommonPopWindow>() != null));
     }
 
     [Fact]
