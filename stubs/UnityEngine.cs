@@ -444,28 +444,32 @@ namespace UnityEngine
         public static void Frame(float deltaTime)
         {
             Time.deltaTime = deltaTime;
-            var live = new List<MonoBehaviour>();
-            foreach (GameObject go in all.ToArray())
+            List<MonoBehaviour> live;
+            bool started;
+            do
             {
-                foreach (Component c in go.components)
+                // A behaviour made by another's Start starts too, before any Update.
+                live = new List<MonoBehaviour>();
+                started = false;
+                foreach (GameObject go in all.ToArray())
                 {
-                    if (c is MonoBehaviour mb)
+                    foreach (Component c in go.components.ToArray())
                     {
-                        live.Add(mb);
+                        if (c is MonoBehaviour mb && mb.enabled && go.activeInHierarchy)
+                        {
+                            live.Add(mb);
+                            if (!mb.started)
+                            {
+                                mb.started = started = true;
+                                MonoBehaviour.Send(mb, "Start");
+                            }
+                        }
                     }
                 }
-            }
+            } while (started);
             foreach (MonoBehaviour mb in live)
             {
-                if (!mb.started && mb.enabled && mb.gameObject.activeInHierarchy)
-                {
-                    mb.started = true;
-                    MonoBehaviour.Send(mb, "Start");
-                }
-            }
-            foreach (MonoBehaviour mb in live)
-            {
-                if (mb.started && mb.enabled && mb.gameObject.activeInHierarchy)
+                if (mb.enabled && mb.gameObject.activeInHierarchy)
                 {
                     MonoBehaviour.Send(mb, "Update");
                 }

@@ -19,6 +19,7 @@ public class RosterTests
         Assert.Equal("获得", Row(s, 0).textLvUpTitle.text);
         Assert.Equal("? ? ? ?", Row(s, 1).textName.text);
         Assert.Null(Row(s, 2));
+        Assert.Equal(0.8f, Row(s, 0).textTitleSPEED.transform.localScale.x, 3);
 
         Scene.Tap(Row(s, 0).buttonCLVUP);
         DataVIro7.inst.coin = new BigDoubleTTK(1000);
@@ -158,6 +159,7 @@ public class RosterTests
         Scene.Tap(Row(s, 24).buttonCLVUP);
         Assert.Equal(2, DataVIro7.inst.myLV[24]);
         Assert.Equal("2", Row(s, 24).textLV.text);
+        Assert.Matches(@"^\d+(\.\d\d?)?京$", Row(s, 24).textCost.text);
 
         sc.buttonDown();
         sc.OnScroll(0f);
