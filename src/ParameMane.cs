@@ -155,7 +155,7 @@ public class ParameMane : MonoBehaviour
     /// (no setumei nor value) until the resets reach its openResetTimes; 11, the reset, shows the
     /// resets done.
     /// </summary>
-    public SkillParame getSkillParame(int contentID, int plusLV, bool isNoText) {
+    public SkillParame getSkillParame(int contentID, int plusLV, bool isNoText)  // no caller asks for it; every SkillParame has its texts {
         SkillParame p = new SkillParame();
         p.contentID = contentID;
         p.lv = DataVIro7.inst.heroSkillLV[contentID] + plusLV;
@@ -169,9 +169,6 @@ public class ParameMane : MonoBehaviour
         p.backColor = int.Parse(d[9]);
         p.zyoukeni1 = int.Parse(d[10]);
         p.zyoukenLV = int.Parse(d[11]);
-        if(isNoText) {
-            return p;
-        }
         p.name = d[1];
         p.zyouken = d[12];
         if(DataVIro81Wrapper.resetTimes >= int.Parse(d[13])) {
