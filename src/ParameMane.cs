@@ -153,9 +153,9 @@ public class ParameMane : MonoBehaviour
     /// <summary>
     /// contentID 0 is the hero's level; plusLV 1 gives the next level's value. A skill is locked
     /// (no setumei nor value) until the resets reach its openResetTimes; 11, the reset, shows the
-    /// resets done.
+    /// resets done. No caller sets isNoText: every SkillParame has its texts.
     /// </summary>
-    public SkillParame getSkillParame(int contentID, int plusLV, bool isNoText)  // no caller asks for it; every SkillParame has its texts {
+    public SkillParame getSkillParame(int contentID, int plusLV, bool isNoText) {
         SkillParame p = new SkillParame();
         p.contentID = contentID;
         p.lv = DataVIro7.inst.heroSkillLV[contentID] + plusLV;
