@@ -85,19 +85,21 @@ public class ParameMane : MonoBehaviour
         sp2.kHP1 = double.Parse(d[1]) + double.Parse(d[2]) * (l - 1);
         sp2.kATK1 = double.Parse(d[3]) + double.Parse(d[4]) * (l - 1);
         sp2.kHP2 = sp2.kHP3 = sp2.kATK3 = sp2.kATK4 = 1f;
+        double[] p = new double[4];
         if(isSoldier) {
-            sp2.kHP2 += (float)itemKouka(1) / 100f;
+            p = new double[] { itemKouka(1), itemKouka(3), skillAtai(2, DataVIro7.inst.heroSkillLV[2]), skillAtai(3, DataVIro7.inst.heroSkillLV[3]) };
+            sp2.kHP2 += (float)p[0] / 100f;
             sp2.kATK2 = itemKouka(2);
-            sp2.kATK3 += (float)itemKouka(3) / 100f;
-            sp2.kHP3 += (float)skillAtai(2, DataVIro7.inst.heroSkillLV[2]) / 100f;
-            sp2.kATK4 += (float)skillAtai(3, DataVIro7.inst.heroSkillLV[3]) / 100f;
+            sp2.kATK3 += (float)p[1] / 100f;
+            sp2.kHP3 += (float)p[2] / 100f;
+            sp2.kATK4 += (float)p[3] / 100f;
         }
         dataMyPrame t = new dataMyPrame();
         t.id = id;
         t.lv = lv;
         t.soldierParam2 = sp2;
-        t.hp = new BigDoubleTTK(sp2.kHP1 * sp2.kHP2 * sp2.kHP3);
-        t.atk = new BigDoubleTTK((sp2.kATK1 + sp2.kATK2) * sp2.kATK3 * sp2.kATK4);
+        t.hp = new BigDoubleTTK(sp2.kHP1 * (1 + p[0] / 100) * (1 + p[2] / 100));
+        t.atk = new BigDoubleTTK((sp2.kATK1 + sp2.kATK2) * (1 + p[1] / 100) * (1 + p[3] / 100));
         t.speed = int.Parse(d[5]);
         t.addTime = float.Parse(d[6]) * 20f / (19f + l);
         t.coinNextCost = cost(d[7], d[8], lv);

@@ -44,6 +44,10 @@ public class DetailTests
     public void TheBreakdownShowsOnceAFactorIsRaised()
     {
         Scene s = Scene.Build();
+        DataVIro7.inst.heroSkillLV[2] = 3;
+        s.soldierDetailWindow.Open(0);
+        Assert.Equal("52", s.soldierDetailWindow.textHP.text);
+        DataVIro7.inst.heroSkillLV[2] = 0;
         s.mainParaMana.getGoldItem(1, 5);
         s.soldierDetailWindow.Open(0);
         Assert.Equal("= 40 x 125%", s.soldierDetailWindow.textKHP.text);
