@@ -153,9 +153,8 @@ public class ListHeroContentMane : ExtendsListContentMane
             // position 3.
             option[i].SetActive(false);
 
-            // Only one option button is cached, and it is taken from the pooled row at listID 3.
-            // The option state set for parameter 12 always targets this row's widgets, whichever
-            // row is currently showing that skill.
+            // Only one option button is cached, first from the pooled row at listID 3; itemUpdate
+            // takes it again from whichever row is bound to position 3.
             if (i == 3)
             {
                 optionButton = option[i].transform.Find("Hani").GetComponent<Button>();
@@ -169,8 +168,9 @@ public class ListHeroContentMane : ExtendsListContentMane
             lvupCoinImageIcon[i] = content.lvupCoinImageIcon;
 
             buttonLVUP[i] = content.buttonLVUP;
-            // The x10 and x100 bulk buttons exist once and are taken from pooled row 0. Their
-            // state is set only when the hero row is refreshed.
+            // The x10 and x100 bulk buttons are cached once, first from pooled row 0; itemUpdate
+            // takes them again from whichever row is bound to the hero. Their state is set only
+            // when the hero row is refreshed.
             if (i == 0)
             {
                 this.buttonLVUP10 = content.buttonLVUP10;
@@ -192,18 +192,15 @@ public class ListHeroContentMane : ExtendsListContentMane
             buttonCLVUP.down = this.lvUpButtonDown;
             buttonCLVUP.click = this.buttonClick;
 
-            if (i == 0)
-            {
-                ButtonScriptUpDownClick buttonCLVUP10 = content.buttonCLVUP10;
-                ButtonScriptUpDownClick buttonCLVUP100 = content.buttonCLVUP100;
-                // The bulk buttons are bound with listID 0, so their handlers resolve the content
-                // from row 0.
-                buttonCLVUP10.buttonId = buttonCLVUP100.buttonId = i;
-                buttonCLVUP10.up = buttonCLVUP100.up = this.buttonUp;
-                buttonCLVUP10.down = buttonCLVUP100.down = this.lvUpButtonDown;
-                buttonCLVUP10.click = this.button10Click;
-                buttonCLVUP100.click = this.button100Click;
-            }
+            ButtonScriptUpDownClick buttonCLVUP10 = content.buttonCLVUP10;
+            ButtonScriptUpDownClick buttonCLVUP100 = content.buttonCLVUP100;
+            // Every row's bulk buttons are bound with its own listID, since any row may show the
+            // hero; SetButtonPos hides them on skill rows.
+            buttonCLVUP10.buttonId = buttonCLVUP100.buttonId = i;
+            buttonCLVUP10.up = buttonCLVUP100.up = this.buttonUp;
+            buttonCLVUP10.down = buttonCLVUP100.down = this.lvUpButtonDown;
+            buttonCLVUP10.click = this.button10Click;
+            buttonCLVUP100.click = this.button100Click;
 
             imageBack[i] = content.imageBack;
             textName[i] = content.textName;
@@ -286,13 +283,14 @@ public class ListHeroContentMane : ExtendsListContentMane
     }
 
     /// <summary>
-    /// Pressing shows the preview at once. No off time is set here, so the preview stays until
-    /// release arms the timer.
+    /// Pressing shows the preview at once. The off time left by an earlier release is cleared, so
+    /// the preview stays until release arms the timer again.
     /// </summary>
     public void buttonDown(int listID)
     {
         uiScrollC.buttonDown();
         this.nextStatOnFunc(listID);
+        this.nextStatOffTime[listID] = 0;
     }
 
     public void lvUpButtonDown(int listID)
@@ -477,6 +475,10 @@ public class ListHeroContentMane : ExtendsListContentMane
             contentImage[listID].color = backbackC[1];
             goHero[listID].SetActive(true);
             goSkill[listID].SetActive(false);
+            this.buttonLVUP10 = this.heroListContentA[listID].buttonLVUP10;
+            this.buttonLVUP100 = this.heroListContentA[listID].buttonLVUP100;
+            this.textLVUP10 = this.heroListContentA[listID].textLVUP10;
+            this.textLVUP100 = this.heroListContentA[listID].textLVUP100;
             dataMyPrame t = this.parameMane.GetHeroLVStat();
             this.setHeroTextButtonUpdate(listID, contentID, t);
         }
@@ -487,6 +489,8 @@ public class ListHeroContentMane : ExtendsListContentMane
             if (contentID == 3)
             {
                 option[listID].SetActive(true);
+                optionButton = option[listID].transform.Find("Hani").GetComponent<Button>();
+                optionImage = option[listID].transform.Find("Image").GetComponent<Image>();
             }
             else
             {
@@ -776,9 +780,10 @@ public class ListHeroContentMane : ExtendsListContentMane
         if (nextOn && t.maxlv != 0 && t.lv >= t.maxlv)
         {
             nextOn = false;
+            t = this.parameMane.getSkillParame(contentID, 0, false);
         }
         bool lvMax = false;
-        if (t.maxlv != 0 && t.lv >= t.maxlv - 1)
+        if (t.maxlv != 0 && skillLV >= t.maxlv - 1)
         {
             lvMax = true;
         }

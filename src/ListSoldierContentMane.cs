@@ -206,6 +206,7 @@ public class ListSoldierContentMane : ExtendsListContentMane
     {
         uiScrollC.buttonDown();
         nextStatOnFunc(listID);
+        nextStatOffTime[listID] = 0f;
     }
 
     public void lvUpButtonDown(int listID)
