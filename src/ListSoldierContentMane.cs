@@ -368,134 +368,134 @@ public class ListSoldierContentMane : ExtendsListContentMane
             // Each data name is matched exactly and replaced by its localized-edition name. The
             // checks run in sequence on the current text, so a replacement that equals a later key
             // would be renamed again.
-            if (((TMP_Text)textName[listID]).text == "剑士")
+            if (textName[listID].text == "剑士")
             {
-                ((TMP_Text)textName[listID]).text = "二娃";
+                textName[listID].text = "二娃";
             }
-            if (((TMP_Text)textName[listID]).text == "射手")
+            if (textName[listID].text == "射手")
             {
-                ((TMP_Text)textName[listID]).text = "三娃";
+                textName[listID].text = "三娃";
             }
-            if (((TMP_Text)textName[listID]).text == "忍者")
+            if (textName[listID].text == "忍者")
             {
-                ((TMP_Text)textName[listID]).text = "四娃";
+                textName[listID].text = "四娃";
             }
-            if (((TMP_Text)textName[listID]).text == "骑士")
+            if (textName[listID].text == "骑士")
             {
-                ((TMP_Text)textName[listID]).text = "五娃";
+                textName[listID].text = "五娃";
             }
-            if (((TMP_Text)textName[listID]).text == "僧侣")
+            if (textName[listID].text == "僧侣")
             {
-                ((TMP_Text)textName[listID]).text = "六娃";
+                textName[listID].text = "六娃";
             }
-            if (((TMP_Text)textName[listID]).text == "魔法师")
+            if (textName[listID].text == "魔法师")
             {
-                ((TMP_Text)textName[listID]).text = "七娃";
+                textName[listID].text = "七娃";
             }
-            if (((TMP_Text)textName[listID]).text == "驯兽师")
+            if (textName[listID].text == "驯兽师")
             {
-                ((TMP_Text)textName[listID]).text = "孙悟空";
+                textName[listID].text = "孙悟空";
             }
-            if (((TMP_Text)textName[listID]).text == "高级骑士")
+            if (textName[listID].text == "高级骑士")
             {
-                ((TMP_Text)textName[listID]).text = "猪八戒";
+                textName[listID].text = "猪八戒";
             }
-            if (((TMP_Text)textName[listID]).text == "修女")
+            if (textName[listID].text == "修女")
             {
-                ((TMP_Text)textName[listID]).text = "沙僧";
+                textName[listID].text = "沙僧";
             }
-            if (((TMP_Text)textName[listID]).text == "探宝者")
+            if (textName[listID].text == "探宝者")
             {
-                ((TMP_Text)textName[listID]).text = "唐三藏";
+                textName[listID].text = "唐三藏";
             }
-            if (((TMP_Text)textName[listID]).text == "炼金术士")
+            if (textName[listID].text == "炼金术士")
             {
-                ((TMP_Text)textName[listID]).text = "敖丙";
+                textName[listID].text = "敖丙";
             }
-            if (((TMP_Text)textName[listID]).text == "综合格斗家")
+            if (textName[listID].text == "综合格斗家")
             {
-                ((TMP_Text)textName[listID]).text = "哪吒";
+                textName[listID].text = "哪吒";
             }
-            if (((TMP_Text)textName[listID]).text == "圣骑士")
+            if (textName[listID].text == "圣骑士")
             {
-                ((TMP_Text)textName[listID]).text = "嫦娥";
+                textName[listID].text = "嫦娥";
             }
-            if (((TMP_Text)textName[listID]).text == "武士")
+            if (textName[listID].text == "武士")
             {
-                ((TMP_Text)textName[listID]).text = "二郎神";
+                textName[listID].text = "二郎神";
             }
-            if (((TMP_Text)textName[listID]).text == "十字军战士")
+            if (textName[listID].text == "十字军战士")
             {
-                ((TMP_Text)textName[listID]).text = "巨灵神";
+                textName[listID].text = "巨灵神";
             }
-            if (((TMP_Text)textName[listID]).text == "野兽")
+            if (textName[listID].text == "野兽")
             {
-                ((TMP_Text)textName[listID]).text = "李靖";
+                textName[listID].text = "李靖";
             }
-            if (((TMP_Text)textName[listID]).text == "魔剑士")
+            if (textName[listID].text == "魔剑士")
             {
-                ((TMP_Text)textName[listID]).text = "姜子牙";
+                textName[listID].text = "姜子牙";
             }
-            if (((TMP_Text)textName[listID]).text == "赤魔导士")
+            if (textName[listID].text == "赤魔导士")
             {
-                ((TMP_Text)textName[listID]).text = "赤脚大仙";
+                textName[listID].text = "赤脚大仙";
             }
-            if (((TMP_Text)textName[listID]).text == "恶魔使役")
+            if (textName[listID].text == "恶魔使役")
             {
-                ((TMP_Text)textName[listID]).text = "太白金星";
+                textName[listID].text = "太白金星";
             }
-            if (((TMP_Text)textName[listID]).text == "龙骑士")
+            if (textName[listID].text == "龙骑士")
             {
-                ((TMP_Text)textName[listID]).text = "魔礼红";
+                textName[listID].text = "魔礼红";
             }
-            if (((TMP_Text)textName[listID]).text == "黑骑士")
+            if (textName[listID].text == "黑骑士")
             {
-                ((TMP_Text)textName[listID]).text = "魔礼海";
+                textName[listID].text = "魔礼海";
             }
-            if (((TMP_Text)textName[listID]).text == "炎魔导士")
+            if (textName[listID].text == "炎魔导士")
             {
-                ((TMP_Text)textName[listID]).text = "魔礼寿";
+                textName[listID].text = "魔礼寿";
             }
-            if (((TMP_Text)textName[listID]).text == "将军")
+            if (textName[listID].text == "将军")
             {
-                ((TMP_Text)textName[listID]).text = "魔礼青";
+                textName[listID].text = "魔礼青";
             }
-            if (((TMP_Text)textName[listID]).text == "黑魔道士")
+            if (textName[listID].text == "黑魔道士")
             {
-                ((TMP_Text)textName[listID]).text = "九天玄女";
+                textName[listID].text = "九天玄女";
             }
-            if (((TMP_Text)textName[listID]).text == "剑圣")
+            if (textName[listID].text == "剑圣")
             {
-                ((TMP_Text)textName[listID]).text = "千里眼";
+                textName[listID].text = "千里眼";
             }
-            if (((TMP_Text)textName[listID]).text == "姬骑士")
+            if (textName[listID].text == "姬骑士")
             {
-                ((TMP_Text)textName[listID]).text = "顺风耳";
+                textName[listID].text = "顺风耳";
             }
-            if (((TMP_Text)textName[listID]).text == "白银骑士")
+            if (textName[listID].text == "白银骑士")
             {
-                ((TMP_Text)textName[listID]).text = "雷公";
+                textName[listID].text = "雷公";
             }
-            if (((TMP_Text)textName[listID]).text == "驯龙师")
+            if (textName[listID].text == "驯龙师")
             {
-                ((TMP_Text)textName[listID]).text = "电母";
+                textName[listID].text = "电母";
             }
-            if (((TMP_Text)textName[listID]).text == "圣女")
+            if (textName[listID].text == "圣女")
             {
-                ((TMP_Text)textName[listID]).text = "王母娘娘";
+                textName[listID].text = "王母娘娘";
             }
-            if (((TMP_Text)textName[listID]).text == "魔斗士")
+            if (textName[listID].text == "魔斗士")
             {
-                ((TMP_Text)textName[listID]).text = "玉皇大帝";
+                textName[listID].text = "玉皇大帝";
             }
-            if (((TMP_Text)textName[listID]).text == "暗黑炼金术士")
+            if (textName[listID].text == "暗黑炼金术士")
             {
-                ((TMP_Text)textName[listID]).text = "如来佛祖";
+                textName[listID].text = "如来佛祖";
             }
             // Unlocked units draw at the TTKColor.c1111 tint. The locked row below uses black for
             // a silhouette and disables the name button.
             imageIcon[listID].sprite = heroGraMane.getSoldier(myid, 10);
-            ((Graphic)imageIcon[listID]).color = TTKColor.c1111;
+            imageIcon[listID].color = TTKColor.c1111;
             nameBackButton[listID].interactable = true;
             soldierListContentA[listID].SetButtonPos_Text(myLVStat.lv);
         }
@@ -503,7 +503,7 @@ public class ListSoldierContentMane : ExtendsListContentMane
         {
             textName[listID].text = "? ? ? ?";
             imageIcon[listID].sprite = heroGraMane.getSoldier(myid, 10);
-            ((Graphic)imageIcon[listID]).color = Color.black;
+            imageIcon[listID].color = Color.black;
             nameBackButton[listID].interactable = false;
             soldierListContentA[listID].SetButtonPos_Text(myLVStat.lv);
         }
@@ -576,8 +576,8 @@ public class ListSoldierContentMane : ExtendsListContentMane
         BigDoubleTTK coinNextCost = t.coinNextCost;
         if (uiScrollC.getContentIDFromListID(listID) == seigenID + 1)
         {
-            ((TMP_Text)textCost[listID]).text = "<color=#333333BA>" + L.Tani(coinNextCost) + "</color>";
-            ((TMP_Text)textLvUpTitle[listID]).text = "<color=#333333BA>" + L.g("獲得") + "</color>";
+            textCost[listID].text = "<color=#333333BA>" + L.Tani(coinNextCost) + "</color>";
+            textLvUpTitle[listID].text = "<color=#333333BA>" + L.g("獲得") + "</color>";
             soldierListContentA[listID].SetOFFButtonLVUP();
             bikkuriIcon[listID].enabled = false;
             // The on/off control is hidden on the locked row, but its state is still applied.
@@ -605,12 +605,12 @@ public class ListSoldierContentMane : ExtendsListContentMane
         bool flag = mainParaMana.coinIsUP(coinNextCost);
         if (!flag)
         {
-            ((TMP_Text)textCost[listID]).text = "<color=#933b37>" + L.Tani(coinNextCost) + "</color>";
+            textCost[listID].text = "<color=#933b37>" + L.Tani(coinNextCost) + "</color>";
             bikkuriIcon[listID].enabled = false;
         }
         else
         {
-            ((TMP_Text)textCost[listID]).text = L.Tani(coinNextCost);
+            textCost[listID].text = L.Tani(coinNextCost);
             if (t.lv == 0)
             {
                 bikkuriIcon[listID].enabled = true;
@@ -624,12 +624,12 @@ public class ListSoldierContentMane : ExtendsListContentMane
         // At lv 0 the action reads as "get" and on/off is hidden, since the unit is not owned yet.
         if (t.lv == 0)
         {
-            ((TMP_Text)textLvUpTitle[listID]).text = L.g("獲得");
+            textLvUpTitle[listID].text = L.g("獲得");
             SLCOnOff[listID].activeFlase();
         }
         else
         {
-            ((TMP_Text)textLvUpTitle[listID]).text = L.g("レベルアップ");
+            textLvUpTitle[listID].text = L.g("レベルアップ");
             SLCOnOff[listID].activeTrue();
         }
     }
@@ -639,12 +639,11 @@ public class ListSoldierContentMane : ExtendsListContentMane
         // Uses SetCharArray with a char buffer for the level to avoid building a string every
         // refresh.
         textLV[listID].SetCharArray(TTKExt.GetCharA_Num(t.lv));
-        ((TMP_Text)textHP[listID]).text = L.Tani(t.hp) + string.Empty;
-        ((TMP_Text)textATK[listID]).text = L.Tani(t.atk) + string.Empty;
-        ((TMP_Text)textSPEED[listID]).text = (t.speed / 100f).ToString("N2") + string.Empty;
-        ((TMP_Text)textAddTime[listID]).text = t.addTime.ToString("N1") + L.g("秒");
-        string text = string.Empty;
-        ((TMP_Text)textPHP[listID]).text = (((TMP_Text)textPATK[listID]).text = (((TMP_Text)textPSPEED[listID]).text = (((TMP_Text)textPAddTime[listID]).text = text)));
+        textHP[listID].text = L.Tani(t.hp) + string.Empty;
+        textATK[listID].text = L.Tani(t.atk) + string.Empty;
+        textSPEED[listID].text = (t.speed / 100f).ToString("N2") + string.Empty;
+        textAddTime[listID].text = t.addTime.ToString("N1") + L.g("秒");
+        textPHP[listID].text = textPATK[listID].text = textPSPEED[listID].text = textPAddTime[listID].text = string.Empty;
         lvUpButtonUpd2(listID, t);
     }
 
@@ -667,22 +666,22 @@ public class ListSoldierContentMane : ExtendsListContentMane
         bigDoubleTemp.kakeru(-1.0);
         string text = "+" + L.Tani(bigDoubleTemp);
         text = ((t.hp == newStat.hp) ? ("<color=#FFFFFF>" + text + "</color>") : ("<color=#66DDFF>" + text + "</color>"));
-        ((TMP_Text)textPHP[listID]).text = text;
+        textPHP[listID].text = text;
         bigDoubleTemp.set(t.atk);
         bigDoubleTemp.floor();
         bigDoubleTemp.mainasu(newStat.atk);
         bigDoubleTemp.kakeru(-1.0);
         text = "+" + L.Tani(bigDoubleTemp);
         text = ((t.atk == newStat.atk) ? ("<color=#FFFFFF>" + text + "</color>") : ("<color=#66DDFF>" + text + "</color>"));
-        ((TMP_Text)textPATK[listID]).text = text;
+        textPATK[listID].text = text;
         text = "+" + ((newStat.speed - t.speed) / 100f).ToString("N2") + string.Empty;
         text = ((t.speed == newStat.speed) ? ("<color=#FFFFFF>" + text + "</color>") : ("<color=#66DDFF>" + text + "</color>"));
-        ((TMP_Text)textPSPEED[listID]).text = text;
+        textPSPEED[listID].text = text;
         // addTime goes down on level-up, so the reduction is shown with a minus sign. For example,
         // 3.0 to 2.8 shows -0.2.
         text = "-" + (0f - (newStat.addTime - t.addTime)).ToString("N1") + L.g("秒");
         text = ((t.addTime == newStat.addTime) ? ("<color=#FFFFFF>" + text + "</color>") : ("<color=#66DDFF>" + text + "</color>"));
-        ((TMP_Text)textPAddTime[listID]).text = text + string.Empty;
+        textPAddTime[listID].text = text + string.Empty;
     }
 
     /// <summary>
@@ -691,7 +690,7 @@ public class ListSoldierContentMane : ExtendsListContentMane
     /// </summary>
     public void myTimeUpdate(float[] myTime, float[] myTimeMax)
     {
-        if (!((Component)uiScrollC).gameObject.activeInHierarchy || contentList == null)
+        if (!uiScrollC.gameObject.activeInHierarchy || contentList == null)
         {
             return;
         }
