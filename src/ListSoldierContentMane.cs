@@ -114,52 +114,50 @@ public class ListSoldierContentMane : ExtendsListContentMane
         textLvUpTitle = new TextMeshProUGUI[num];
         nextStatOn = new bool[num];
         nextStatOffTime = new float[num];
-        int num2 = 0;
-        while (num2 < num)
+        int i = 0;
+        while (i < num)
         {
-            UIScrollContent uIScrollContent = contentList[num2];
+            UIScrollContent uIScrollContent = contentList[i];
             SoldierListContent soldierListContent = uIScrollContent.soldierListContent;
             // The row keeps its slot index so its own detail button can map back to a content ID.
-            soldierListContent.scrollListID = num2;
-            soldierListContentA[num2] = soldierListContent;
-            buttonOnOff[num2] = soldierListContent.buttonOnOff;
-            nameBackButton[num2] = soldierListContent.nameBackButton;
-            SLCOnOff[num2] = soldierListContent.SLCOnOff;
-            contentListGauge[num2] = soldierListContent.contentListGauge;
-            imageIcon[num2] = soldierListContent.imageIcon;
-            bikkuriIcon[num2] = soldierListContent.bikkuriIcon;
-            lvupCoinImageIcon[num2] = soldierListContent.lvupCoinImageIcon;
+            soldierListContent.scrollListID = i;
+            soldierListContentA[i] = soldierListContent;
+            buttonOnOff[i] = soldierListContent.buttonOnOff;
+            nameBackButton[i] = soldierListContent.nameBackButton;
+            SLCOnOff[i] = soldierListContent.SLCOnOff;
+            contentListGauge[i] = soldierListContent.contentListGauge;
+            imageIcon[i] = soldierListContent.imageIcon;
+            bikkuriIcon[i] = soldierListContent.bikkuriIcon;
+            lvupCoinImageIcon[i] = soldierListContent.lvupCoinImageIcon;
             ButtonScriptUpDownExit buttonScript = uIScrollContent.buttonScript1;
-            buttonScript.buttonId = num2;
+            buttonScript.buttonId = i;
             buttonScript.up = buttonUp;
             buttonScript.down = buttonDown;
             ButtonScriptUpDownClick buttonCLVUP = soldierListContent.buttonCLVUP;
-            ButtonScriptUpDownClick buttonCLVUP2 = soldierListContent.buttonCLVUP10;
-            ButtonScriptUpDownClick buttonCLVUP3 = soldierListContent.buttonCLVUP100;
+            ButtonScriptUpDownClick buttonCLVUP10 = soldierListContent.buttonCLVUP10;
+            ButtonScriptUpDownClick buttonCLVUP100 = soldierListContent.buttonCLVUP100;
             // Each button gets its slot index, so the handlers receive the slot and not the unit
             // ID.
-            soldierListContent.buttonCOnOff.buttonId = (buttonCLVUP3.buttonId = (buttonCLVUP2.buttonId = (buttonCLVUP.buttonId = num2)));
-            buttonCLVUP2.up = (buttonCLVUP3.up = (buttonCLVUP.up = buttonUp));
-            // The cast picks the delegate type for the chained assignment that shares one down
-            // handler across all three level-up buttons.
-            buttonCLVUP2.down = (buttonCLVUP3.down = (buttonCLVUP.down = (ButtonScriptUpDownClick.downFunc)lvUpButtonDown));
+            soldierListContent.buttonCOnOff.buttonId = buttonCLVUP100.buttonId = buttonCLVUP10.buttonId = buttonCLVUP.buttonId = i;
+            buttonCLVUP10.up = buttonCLVUP100.up = buttonCLVUP.up = buttonUp;
+            buttonCLVUP10.down = buttonCLVUP100.down = buttonCLVUP.down = lvUpButtonDown;
             buttonCLVUP.click = buttonClick;
-            buttonCLVUP2.click = button10Click;
-            buttonCLVUP3.click = button100Click;
+            buttonCLVUP10.click = button10Click;
+            buttonCLVUP100.click = button100Click;
             soldierListContent.buttonCOnOff.click = buttonOnOffClick;
-            textName[num2] = soldierListContent.textName;
-            textLV[num2] = soldierListContent.textLV;
-            textHP[num2] = soldierListContent.textHP;
-            textATK[num2] = soldierListContent.textATK;
-            textSPEED[num2] = soldierListContent.textSPEED;
-            textAddTime[num2] = soldierListContent.textAddTime;
-            textPHP[num2] = soldierListContent.textPHP;
-            textPATK[num2] = soldierListContent.textPATK;
-            textPSPEED[num2] = soldierListContent.textPSPEED;
-            textPAddTime[num2] = soldierListContent.textPAddTime;
-            textCost[num2] = soldierListContent.textCost;
-            textLvUpTitle[num2] = soldierListContent.textLvUpTitle;
-            num2++;
+            textName[i] = soldierListContent.textName;
+            textLV[i] = soldierListContent.textLV;
+            textHP[i] = soldierListContent.textHP;
+            textATK[i] = soldierListContent.textATK;
+            textSPEED[i] = soldierListContent.textSPEED;
+            textAddTime[i] = soldierListContent.textAddTime;
+            textPHP[i] = soldierListContent.textPHP;
+            textPATK[i] = soldierListContent.textPATK;
+            textPSPEED[i] = soldierListContent.textPSPEED;
+            textPAddTime[i] = soldierListContent.textPAddTime;
+            textCost[i] = soldierListContent.textCost;
+            textLvUpTitle[i] = soldierListContent.textLvUpTitle;
+            i++;
         }
         // Item count is one less than the max from parameMane. The visible range is then narrowed
         // by seigen().
@@ -558,9 +556,9 @@ public class ListSoldierContentMane : ExtendsListContentMane
         int[] contentListID = uiScrollC.getContentListID();
         for (int i = 0; i < num; i++)
         {
-            int num2 = contentListID[i];
-            dataMyPrame myLVStat = parameMane.GetMyLVStat(num2);
-            if (num2 <= seigenID)
+            int contentID = contentListID[i];
+            dataMyPrame myLVStat = parameMane.GetMyLVStat(contentID);
+            if (contentID <= seigenID)
             {
                 soldierListContentA[i].SetButtonPos_Text(myLVStat.lv);
             }
@@ -696,25 +694,25 @@ public class ListSoldierContentMane : ExtendsListContentMane
         }
         int[] contentListID = uiScrollC.getContentListID();
         int num = contentList.Length;
-        int num2 = 0;
-        while (num2 < num)
+        int i = 0;
+        while (i < num)
         {
-            int num3 = contentListID[num2];
-            int currentMyLV = parameMane.GetCurrentMyLV(num3);
+            int contentID = contentListID[i];
+            int currentMyLV = parameMane.GetCurrentMyLV(contentID);
             if (currentMyLV > 0)
             {
-                Vector3 localScale = contentListGauge[num2].rectTransform.localScale;
+                Vector3 localScale = contentListGauge[i].rectTransform.localScale;
                 // A myTimeMax of 0 gives an infinite or NaN scale.
-                localScale.x = myTime[num3] / myTimeMax[num3];
-                contentListGauge[num2].rectTransform.localScale = localScale;
+                localScale.x = myTime[contentID] / myTimeMax[contentID];
+                contentListGauge[i].rectTransform.localScale = localScale;
             }
             else
             {
-                Vector3 localScale2 = contentListGauge[num2].rectTransform.localScale;
-                localScale2.x = 0.01f;
-                contentListGauge[num2].rectTransform.localScale = localScale2;
+                Vector3 localScale = contentListGauge[i].rectTransform.localScale;
+                localScale.x = 0.01f;
+                contentListGauge[i].rectTransform.localScale = localScale;
             }
-            num2++;
+            i++;
         }
     }
 
