@@ -253,20 +253,17 @@ public class ListSoldierContentMane : ExtendsListContentMane
         int lv = myLVStat.lv;
         if (lv >= 2000)
         {
-            int times = 1000 - lv % 1000;
-            lvupXX(listID, times);
+            lvupXX(listID, 1000 - lv % 1000);
         }
         else
         {
             if (lv >= 1000)
             {
-                int times2 = 100 - lv % 100;
-                lvupXX(listID, times2);
+                lvupXX(listID, 100 - lv % 100);
                 AudioMana.buy();
                 return;
             }
-            int times3 = 10 - lv % 10;
-            lvupXX(listID, times3);
+            lvupXX(listID, 10 - lv % 10);
         }
         AudioMana.buy();
     }
@@ -286,20 +283,17 @@ public class ListSoldierContentMane : ExtendsListContentMane
         int lv = myLVStat.lv;
         if (lv >= 2000)
         {
-            int times = 5000 - lv % 5000;
-            lvupXX(listID, times);
+            lvupXX(listID, 5000 - lv % 5000);
         }
         else
         {
             if (lv >= 1000)
             {
-                int times2 = 1000 - lv % 1000;
-                lvupXX(listID, times2);
+                lvupXX(listID, 1000 - lv % 1000);
                 AudioMana.buy();
                 return;
             }
-            int times3 = 100 - lv % 100;
-            lvupXX(listID, times3);
+            lvupXX(listID, 100 - lv % 100);
         }
         AudioMana.buy();
     }
@@ -334,13 +328,12 @@ public class ListSoldierContentMane : ExtendsListContentMane
     private void lvupXX(int listID, int times)
     {
         int contentIDFromListID = uiScrollC.getContentIDFromListID(listID);
-        bool flag = parameMane.LvUps_My(contentIDFromListID, times);
-        if (flag)
+        if (parameMane.LvUps_My(contentIDFromListID, times))
         {
             currentStatOnFunc(listID);
             Transform transform = contentList[listID].transform;
             Vector3 localScale = transform.localScale;
-            localScale.y = (localScale.x = 1.035f);
+            localScale.x = localScale.y = 1.035f;
             transform.localScale = localScale;
             transform.DOScale(1f, 0.12f).SetEase(Ease.InExpo);
             seigen();
@@ -677,9 +670,9 @@ public class ListSoldierContentMane : ExtendsListContentMane
         textPSPEED[listID].text = text;
         // addTime goes down on level-up, so the reduction is shown with a minus sign. For example,
         // 3.0 to 2.8 shows -0.2.
-        text = "-" + (0f - (newStat.addTime - t.addTime)).ToString("N1") + L.g("秒");
+        text = "-" + (t.addTime - newStat.addTime).ToString("N1") + L.g("秒");
         text = ((t.addTime == newStat.addTime) ? ("<color=#FFFFFF>" + text + "</color>") : ("<color=#66DDFF>" + text + "</color>"));
-        textPAddTime[listID].text = text + string.Empty;
+        textPAddTime[listID].text = text;
     }
 
     /// <summary>
