@@ -84,14 +84,14 @@ public class HeroListContent : MonoBehaviour
         if (contentID == 0 && DataVIroIranai.Inst.LVUPButtonType == 1)
         {
             localPosition.y = -6f;
-            TransformExtension.SetH(buttonLVUPRTF, 76f);
+            buttonLVUPRTF.SetH(76f);
         }
         else
         {
             buttonLVUP10.targetGraphic.gameObject.SetActive(false);
             buttonLVUP100.targetGraphic.gameObject.SetActive(false);
             localPosition.y = -29f;
-            TransformExtension.SetH(buttonLVUPRTF, 100f);
+            buttonLVUPRTF.SetH(100f);
         }
         buttonLVUPRTF.localPosition = localPosition;
     }

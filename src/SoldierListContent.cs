@@ -84,12 +84,12 @@ public class SoldierListContent : MonoBehaviour
         Vector3 localScale = textTitleSPEED.transform.localScale;
         localScale.x = L.LZ(0.9f, 0.1f, -0.1f, 0f, 0f, -0.05f, -0.06f);
         textTitleSPEED.transform.localScale = localScale;
-        Vector3 localPosition = lvupCoinImageIcon.transform.localPosition;
-        localPosition.x += L.LZ(0f, 6f, 0f, 0f, 0f, 0f, 0f);
-        lvupCoinImageIcon.transform.localPosition = localPosition;
-        Vector3 localPosition2 = textCost.transform.localPosition;
-        localPosition2.x += L.LZ(0f, 10f, 0f, 0f, 0f, 0f, 0f);
-        textCost.transform.localPosition = localPosition2;
+        Vector3 coinPosition = lvupCoinImageIcon.transform.localPosition;
+        coinPosition.x += L.LZ(0f, 6f, 0f, 0f, 0f, 0f, 0f);
+        lvupCoinImageIcon.transform.localPosition = coinPosition;
+        Vector3 costPosition = textCost.transform.localPosition;
+        costPosition.x += L.LZ(0f, 10f, 0f, 0f, 0f, 0f, 0f);
+        textCost.transform.localPosition = costPosition;
     }
 
     public void BUTTON_Detail()
@@ -187,14 +187,14 @@ public class SoldierListContent : MonoBehaviour
             // With bulk buttons, the main button is shorter (76) and higher. Alone, it fills 100
             // at y -29.
             localPosition.y = -6f;
-            TransformExtension.SetH(buttonLVUPRTF, 76f);
+            buttonLVUPRTF.SetH(76f);
         }
         else
         {
             buttonLVUP10.targetGraphic.gameObject.SetActive(false);
             buttonLVUP100.targetGraphic.gameObject.SetActive(false);
             localPosition.y = -29f;
-            TransformExtension.SetH(buttonLVUPRTF, 100f);
+            buttonLVUPRTF.SetH(100f);
         }
         buttonLVUPRTF.localPosition = localPosition;
     }

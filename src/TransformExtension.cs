@@ -8,7 +8,7 @@ public static class TransformExtension
         t.localPosition = v;
     }
 
-    public static void SetH(RectTransform rt, float h) {
+    public static void SetH(this RectTransform rt, float h) {
         Vector2 v = rt.sizeDelta;
         v.y = h;
         rt.sizeDelta = v;
