@@ -359,13 +359,10 @@ public class ListHeroContentMane : ExtendsListContentMane
     }
 
     /// <summary>
-    /// Applies the bump animation and redraw only when LvUps_Hero returns true. The contentID
-    /// remapping here is not used afterwards.
+    /// Applies the bump animation and redraw only when LvUps_Hero returns true.
     /// </summary>
     void lvupHeroXX(int listID, int times)
     {
-        int contentID = uiScrollC.getContentIDFromListID(listID);
-        contentID = this.contentZyunban[contentID];
         if (this.parameMane.LvUps_Hero(times))
         {
             this.currentStatOnFunc(listID);
@@ -676,9 +673,8 @@ public class ListHeroContentMane : ExtendsListContentMane
         // The level title is found by child path 0/0/5 under this object, so changing the prefab
         // layout breaks this lookup.
         TextMeshProUGUI textLVTitle = this.gameObject.transform.GetChild(0).GetChild(0).GetChild(5).GetComponent<TextMeshProUGUI>();
-        var fontA = FontUtils.getCHSFont();
-        textLVTitle.font = fontA;
-        this.gameObject.transform.GetChild(0).GetChild(0).GetChild(5).GetComponent<TextMeshProUGUI>().text = "等级";
+        textLVTitle.font = FontUtils.getCHSFont();
+        textLVTitle.text = "等级";
 
         this.textName[listID].font = FontUtils.getCHSFont();
         this.textName[listID].text = "主角";
