@@ -374,7 +374,7 @@ public class GoldItemGetWindow : MonoBehaviour
 		if(iDO.BoxGold2_Min < 0) {
 			return 1;
 		}
-		int ret = (int)UnityEngine.Random.Range(iDO.BoxGold2_Min, iDO.BoxGold2_Max);
+		int ret = UnityEngine.Random.Range(iDO.BoxGold2_Min, iDO.BoxGold2_Max);
 		if(ret < 1) {
 			ret = 1;
 		}

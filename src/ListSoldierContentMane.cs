@@ -117,8 +117,8 @@ public class ListSoldierContentMane : ExtendsListContentMane
         int i = 0;
         while (i < num)
         {
-            UIScrollContent uIScrollContent = contentList[i];
-            SoldierListContent soldierListContent = uIScrollContent.soldierListContent;
+            UIScrollContent item = contentList[i];
+            SoldierListContent soldierListContent = item.soldierListContent;
             // The row keeps its slot index so its own detail button can map back to a content ID.
             soldierListContent.scrollListID = i;
             soldierListContentA[i] = soldierListContent;
@@ -129,7 +129,7 @@ public class ListSoldierContentMane : ExtendsListContentMane
             imageIcon[i] = soldierListContent.imageIcon;
             bikkuriIcon[i] = soldierListContent.bikkuriIcon;
             lvupCoinImageIcon[i] = soldierListContent.lvupCoinImageIcon;
-            ButtonScriptUpDownExit buttonScript = uIScrollContent.buttonScript1;
+            ButtonScriptUpDownExit buttonScript = item.buttonScript1;
             buttonScript.buttonId = i;
             buttonScript.up = buttonUp;
             buttonScript.down = buttonDown;
@@ -593,8 +593,8 @@ public class ListSoldierContentMane : ExtendsListContentMane
         }
         // When coins cannot cover the cost, the cost is shown in red. The badge appears only for
         // an affordable unit not yet acquired (lv 0).
-        bool flag = mainParaMana.coinIsUP(coinNextCost);
-        if (!flag)
+        bool lvupBool = mainParaMana.coinIsUP(coinNextCost);
+        if (!lvupBool)
         {
             textCost[listID].text = "<color=#933b37>" + L.Tani(coinNextCost) + "</color>";
             bikkuriIcon[listID].enabled = false;
@@ -611,7 +611,7 @@ public class ListSoldierContentMane : ExtendsListContentMane
                 bikkuriIcon[listID].enabled = false;
             }
         }
-        soldierListContentA[listID].SetButtonLVUP(t.lv, DataVIro81Wrapper.resetTimes, flag);
+        soldierListContentA[listID].SetButtonLVUP(t.lv, DataVIro81Wrapper.resetTimes, lvupBool);
         // At lv 0 the action reads as "get" and on/off is hidden, since the unit is not owned yet.
         if (t.lv == 0)
         {
